@@ -1,0 +1,14 @@
+using UnityEngine;
+//Script non fini
+
+public class bossSpawn : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
