@@ -16,6 +16,7 @@ public class Level : Game
 	}
 
 	static bool[] Bars() => new[] { "vie0", "vie1", "vie2" }.Select(n => Engine.objects.First(o => o.name == n).renderer.enabled).ToArray();
+	static laucher[] Turrets() => Engine.objects.Select(o => o.GetComponent<laucher>()).Where(l => l).ToArray();
 	static float Dist(Vector3 a, Vector3 b) => System.MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 	// La souris sur tower1 (-6, 3, 20), bouton tenu
 	static void AimAtTower1()
@@ -143,7 +144,7 @@ public class Level : Game
 		Engine.Frame();
 		Assert.Equal(new[] { true, true, false }, Bars());
 		ship.transform.localPosition = new Vector3();
-		foreach (var l in Engine.objects.Select(o => o.GetComponent<laucher>()).Where(l => l))
+		foreach (laucher l in Turrets())
 			l.Point.transform.position = new Vector3();
 		Run(5.2f);
 		Assert.Equal(new[] { true, false, false }, Bars());
@@ -227,7 +228,7 @@ public class Level : Game
 	[Fact]
 	public void DifficultyRisesEveryThirtySecondsAndTheScoreShows()
 	{
-		foreach (var l in Engine.objects.Select(o => o.GetComponent<laucher>()).Where(l => l))
+		foreach (laucher l in Turrets())
 			l.rate = 99;
 		Run(29.9f);
 		Assert.Equal(1, flow.difficulty);

@@ -43,14 +43,11 @@ namespace UnityEngine
 				b.started = true;
 				Call(b, "Start");
 			}
-			foreach (MonoBehaviour b in Live().Where(b => b.started))
-				Call(b, "FixedUpdate");
+			Send("FixedUpdate");
 			Triggers();
-			foreach (MonoBehaviour b in Live().Where(b => b.started))
-				Call(b, "Update");
+			Send("Update");
 			GUI.drawn.Clear();
-			foreach (MonoBehaviour b in Live().Where(b => b.started))
-				Call(b, "OnGUI");
+			Send("OnGUI");
 			foreach (var d in doom.Where(d => d.t <= time).ToList())
 			{
 				doom.Remove(d);
@@ -60,6 +57,12 @@ namespace UnityEngine
 				Load(next);
 			Input.released = false;
 			Input.keyUp = null;
+		}
+
+		static void Send(string m)
+		{
+			foreach (MonoBehaviour b in Live().Where(b => b.started))
+				Call(b, m);
 		}
 
 		static List<MonoBehaviour> Live() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.comps.OfType<MonoBehaviour>()).ToList();
@@ -100,12 +103,15 @@ namespace UnityEngine
 					now.Add((a, b));
 					if (touching.Contains((a, b)))
 						continue;
-					foreach (MonoBehaviour m in a.gameObject.comps.OfType<MonoBehaviour>().ToList())
-						Call(m, "OnTriggerEnter", b);
-					foreach (MonoBehaviour m in b.gameObject.comps.OfType<MonoBehaviour>().ToList())
-						Call(m, "OnTriggerEnter", a);
+					Enter(a, b);
+					Enter(b, a);
 				}
 			touching = now;
+		}
+		static void Enter(Collider c, Collider other)
+		{
+			foreach (MonoBehaviour m in c.gameObject.comps.OfType<MonoBehaviour>().ToList())
+				Call(m, "OnTriggerEnter", other);
 		}
 
 		static void Kill(GameObject o)
