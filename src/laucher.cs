@@ -13,7 +13,7 @@ public class laucher : MonoBehaviour {
 	private float time; 
 	
 	void Start () {
-		Vector3 P = flow.pool1.transform.localPosition;			
+		Vector3 P = new Vector3();			
 		// Offsets the target by up to ±11 in x and ±6 in y around pool1, close to the ship's ±10.5
 		// and ±6 movement limits.
 		P.x = P.x + (Random.Range(0f,22f)-11f);				// Dans ces trois trois lignes on fait apparaitre la cible aléatoirement en fonction des limites de l'écran

@@ -7,12 +7,12 @@ public class menu2 : MonoBehaviour {
 	
 		//Simple algorithme pour modifier le highscore
 	
-		if(PlayerPrefs.GetInt("3") < flow.score && PlayerPrefs.GetInt("2") > flow.score)
+		if(PlayerPrefs.GetInt("3") < flow.score && PlayerPrefs.GetInt("2") >= flow.score)
 		{
 		PlayerPrefs.SetInt("3",flow.score);
 		}
 
-		else if(PlayerPrefs.GetInt("2") < flow.score && PlayerPrefs.GetInt("1") > flow.score)
+		else if(PlayerPrefs.GetInt("2") < flow.score && PlayerPrefs.GetInt("1") >= flow.score)
 		{
 			// Scores shift down a rank; the old third place is dropped.
 			PlayerPrefs.SetInt("3",PlayerPrefs.GetInt("2"));

@@ -135,6 +135,10 @@ public class Level : Game
 		Assert.Equal(2, Count("missile"));
 		var line = t.GetComponent<LineRenderer>();
 		Assert.True(line.GetPosition(0) == t.transform.position && line.GetPosition(1) == pt.transform.position);
+		flow.pool1.transform.localPosition = new Vector3(0, 0, 5);	// pool1 hors de l'origine du rig
+		pt = ((GameObject)Object.Instantiate(t, t.transform.position, Quaternion.identity)).GetComponent<laucher>().Point;
+		Engine.Frame();
+		Assert.Equal(0, pt.transform.localPosition.z, 3);
 	}
 
 	[Fact]
