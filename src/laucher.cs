@@ -24,7 +24,7 @@ public class laucher : MonoBehaviour {
 		Point.transform.parent = flow.pool1.transform;			// on l'attache à la pool
 		cible = P;
 
-		GetComponent<LineRenderer>();	// c'est la ligne qui vise le joueur après les acquisitions de tir.
+		// c'est la ligne qui vise le joueur après les acquisitions de tir.
 		GetComponent<LineRenderer>().SetPosition(0, new Vector3(0f,0f,0f));
 		
 		
@@ -35,10 +35,9 @@ public class laucher : MonoBehaviour {
 		// Fires once every rate seconds; the timer resets after each shot.
 		if(rate < time)
 		{ // Sous la cadence on tire, on initialise à 0 chaque fois que l'on tire pour éviter de tirer en cadence infinie.
-			GameObject mssil = Instantiate(missile,transform.position,transform.rotation) as GameObject;
-			mssil.transform.LookAt(Point.transform.position);
-			mssil.transform.parent = flow.pool1.transform;
-			time = 0;
+			GameObject tir = Instantiate(missile,transform.position,transform.rotation) as GameObject;
+			tir.transform.LookAt(Point.transform.position);
+			tir.transform.parent = flow.pool1.transform;
 			time = 0;
 		}
 		
