@@ -22,8 +22,6 @@ public class spawn : MonoBehaviour {
 	{
 		if(D.tag == "Player")  // si un joueur rentre dans notre trigger
 		{
-			// P is unused; monsters go to pool2 under the player's parent.
-			Transform P = D.transform.FindChild("pool1") as Transform;	// on récupère l'endroit où l'on va déposer les mobs
 			// The range scales with difficulty; Random.Range on floats is inclusive, so the max
 			// count is possible. Example: difficulty 2 with 1 and 3 gives 2 to 8 monsters.
 			int nmb = (int)Random.Range(monsteMin*(float)flow.difficulty,(monsterMax+1f)*(float)flow.difficulty);	// on calcul un nombre aléatoire en fonctio de la difficulté
