@@ -20,7 +20,7 @@ public class control : MonoBehaviour {
 	private int life= 3;
 	private float timeInvisible;
 	private bool HasDamage;
-	private bool OnTime;
+	private bool hasLaser;
 	private int nbArm;
 	/// <summary>
 	/// Static copy of the weapon count, read by tower to lower bonus drops.
@@ -40,8 +40,7 @@ public class control : MonoBehaviour {
 	void Update () {
 		Iarm = nbArm;
 		//On récupère les valeurs données par le joystick sur le plateforme de développement (axe X et Y uniquement)
-		Vector3 direction;
-		direction = new Vector3();
+		Vector3 direction = new Vector3();
 		direction.x = Input.GetAxis("Horizontal")*Time.deltaTime * speed;
 		direction.y = Input.GetAxis("Vertical")*Time.deltaTime * speed;
 		
@@ -86,8 +85,8 @@ public class control : MonoBehaviour {
 				HasDamage = false;
 				timeInvisible = 0;
 			Color colo = transform.FindChild("ship").renderer.material.color;
-				Color colol = new Color(colo.r,colo.g,colo.b,1);
-				transform.FindChild("ship").renderer.material.color = colol;
+				Color opaque = new Color(colo.r,colo.g,colo.b,1);
+				transform.FindChild("ship").renderer.material.color = opaque;
 			}
 		}
 
@@ -109,17 +108,17 @@ public class control : MonoBehaviour {
 				if(_slot.transform.childCount == 0){	// Alors si il y a un emplacement vide
 					int ID = Random.Range(0, flow.refWeapon.Length);	// on met une nouvelle arme sur un prefab;
 					// The laser may be granted once; a second laser roll falls back to weapon 0.
-					if(flow.refWeapon[ID].name == "laser" && OnTime)	// Une seule fois le laser, donc si le laser tombe on met autre chose
+					if(flow.refWeapon[ID].name == "laser" && hasLaser)	// Une seule fois le laser, donc si le laser tombe on met autre chose
 					{
 						ID = 0;
 					}
 					else if(flow.refWeapon[ID].name == "laser")
-						OnTime = true;
+						hasLaser = true;
 					
-					GameObject DeRefArmv2 =  Instantiate (flow.refWeapon[ID]) as GameObject;
-					DeRefArmv2.transform.parent = _slot.transform;
-					DeRefArmv2.transform.localPosition = new Vector3();
-					DeRefArmv2.transform.localRotation = new Quaternion();						
+					GameObject arme =  Instantiate (flow.refWeapon[ID]) as GameObject;
+					arme.transform.parent = _slot.transform;
+					arme.transform.localPosition = new Vector3();
+					arme.transform.localRotation = new Quaternion();						
 					break;
 					
 				}	
@@ -154,8 +153,8 @@ public class control : MonoBehaviour {
 			lifeBar[life].renderer.enabled = false;
 			}
 		Color col = transform.FindChild("ship").renderer.material.color;	//puis il devient transparent un court instant
-		Color cool = new Color(col.r,col.g,col.b,0.6f);				//on récupère la couleur actuelle, puis on instancie une nouvelle couleur
-		transform.FindChild("ship").renderer.material.color = cool;		//puis on lui changer sa couleur pour ses dégats
+		Color transparent = new Color(col.r,col.g,col.b,0.6f);				//on récupère la couleur actuelle, puis on instancie une nouvelle couleur
+		transform.FindChild("ship").renderer.material.color = transparent;		//puis on lui changer sa couleur pour ses dégats
 		GameObject A = Instantiate(touche,transform.position,Quaternion.identity) as GameObject;	//on lance un sprite de sang en fonction du vaisseau
 		A.transform.parent = transform.parent;
 		if(life==0)
