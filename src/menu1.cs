@@ -5,9 +5,9 @@ using UnityEngine;
 public class menu1 : MonoBehaviour {
 
 	private int X,Y;
-	private bool yolo;
+	private bool showScores;
 	private double time;
-	private bool test;
+	private bool showTuto;
 	public GameObject tuto;
 	public GameObject E;
 	/// <summary>
@@ -40,8 +40,8 @@ public class menu1 : MonoBehaviour {
 	void OnGUI(){
 	// Sizes scale by screen width over 1920, so 140 becomes 70 on a 960 wide screen.
 	GUI.Label(new Rect(getX(50)-140*(X/1920.0f)*3 , getY(1) ,1000,1000), "<size="+140*(X/1920.0f)+"> Dog' n 'Ship </size>");
-	// yolo shows high scores, test shows the tutorial; buttons show only when both are off.
-	if(!yolo && !test)
+	// Buttons show only when neither the high scores nor the tutorial are shown.
+	if(!showScores && !showTuto)
 	{
 
 	if(GUI.Button(new Rect(getX(45)-80*(X/1920.0f)*3 , getY(25), 80*(X/1920.0f)*6, getY(25)), "<size="+80*(X/1920.0f)+">Jouer </size>"))
@@ -50,18 +50,18 @@ public class menu1 : MonoBehaviour {
 			}
 	if(GUI.Button(new Rect(getX(45)-80*(X/1920.0f)*3 , getY(50) , 80*(X/1920.0f)*6 , getY(25)), "<size="+80*(X/1920.0f)+">Instruction </size>"))
 			{
-			test = true;
+			showTuto = true;
 			tuto.SetActive(true);
 			}
 	if(GUI.Button(new Rect(getX(45)-80*(X/1920.0f)*3 , getY(75), 80*(X/1920.0f)*6, getY(25)), "<size="+80*(X/1920.0f)+">High-Score </size>"))
 		{
-			yolo = true;
+			showScores = true;
 		}
 	if(Input.GetKeyUp(KeyCode.Escape)){
 			Application.Quit();
 		}
 	}
-	else if(yolo)
+	else if(showScores)
 			{
 				GUI.Label(new Rect(getX(50)-140*(X/1920.0f)*3 , getY(25) ,1000,1000), "<size="+140*(X/1920.0f)+"> 1 - "+PlayerPrefs.GetInt("1")+"</size>");
 				GUI.Label(new Rect(getX(50) -140*(X/1920.0f)*3 , getY(50),1000,1000), "<size="+140*(X/1920.0f)+"> 2 - "+PlayerPrefs.GetInt("2")+"</size>");
@@ -71,13 +71,13 @@ public class menu1 : MonoBehaviour {
 				// close it.
 				if(Input.GetMouseButtonUp(0) && time > 0.2f)
 			{
-			yolo = false;
+			showScores = false;
 			time = 0;
 			}
 			}
 	else if(Input.GetMouseButtonUp(0)&& time > 0.2f)
 			{
-			test = false;
+			showTuto = false;
 			tuto.SetActive(false);
 			time = 0;
 			}
