@@ -14,13 +14,13 @@ public class tower : MonoBehaviour,IDamageable {
 		// Death needs life below zero, so a tower at exactly 0 survives.
 		if(life < 0)
 		{
-			float IP = Random.Range(0,100);  
+			float tirage = Random.Range(0,100);  
 			// A 20% bonus chance while under 7 weapons, else 5%.
-			if(IP >80 && control.Iarm < 7)  // On vérifi la varièble contenant le nombre d'arme portée par le vaisseau; pour réduire le nombres de bonus quand ce dernier doit arriver.
+			if(tirage >80 && control.Iarm < 7)  // On vérifi la varièble contenant le nombre d'arme portée par le vaisseau; pour réduire le nombres de bonus quand ce dernier doit arriver.
 			{
 			Instantiate(flow.BONUS,transform.position,transform.rotation);
 			}
-			else if (IP > 95)
+			else if (tirage > 95)
 			{
 			Instantiate(flow.BONUS,transform.position,transform.rotation);
 			}
@@ -28,8 +28,8 @@ public class tower : MonoBehaviour,IDamageable {
 			// Requires laucher on the same object; its target point lives under pool1 and is
 			// removed separately.
 			Destroy(GetComponent<laucher>().Point);
-			GameObject AAA = Instantiate(dead,transform.position,transform.rotation) as GameObject;
-			AAA.transform.parent = transform.parent;
+			GameObject explosion = Instantiate(dead,transform.position,transform.rotation) as GameObject;
+			explosion.transform.parent = transform.parent;
 			Destroy(gameObject);
 			
 		}
